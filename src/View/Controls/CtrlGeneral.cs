@@ -136,9 +136,8 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
             if (generalOptions != null)
             {
                 generalOptions.Name = txtName.Text;
-                // Only a name change asks to refresh the current tree node. The other fields pass
-                // None.
-                OnObjectChanged(TreeUpdateTypes.CurrentNode);
+                // Only a name change asks to rename the gate node. The other fields pass None.
+                OnObjectChanged(TreeUpdateTypes.GateName);
             }
         }
 

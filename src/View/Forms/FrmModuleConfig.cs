@@ -4,7 +4,6 @@ using Scada.Data.Models;
 using Scada.Forms;
 using Scada.Forms.Controls;
 using Scada.Lang;
-using Scada.Log;
 using Scada.Server.Modules.MelvoLor.Config;
 using Scada.Server.Modules.MelvoLor.View.Controls;
 using Scada.Server.Lang;
