@@ -119,6 +119,14 @@ namespace Scada.Server.Modules.MelvoLor.Tests
         }
 
         /// <summary>
+        /// Gets the gate name box of the general options.
+        /// </summary>
+        public static TextBox GateName(this FrmModuleConfig form)
+        {
+            return form.Find<Control>("ctrlGeneral").Find<TextBox>("txtName");
+        }
+
+        /// <summary>
         /// Clicks the Save button.
         /// </summary>
         public static void Save(this FrmModuleConfig form)
@@ -154,7 +162,7 @@ namespace Scada.Server.Modules.MelvoLor.Tests
         /// <summary>
         /// Clicks the button of the form that has the text.
         /// </summary>
-        public static void Click(this Form form, string buttonText)
+        public static void ClickButton(this Form form, string buttonText)
         {
             form.Controls.Cast<Control>().OfType<Button>().First(b => b.Text == buttonText).PerformClick();
         }
