@@ -34,12 +34,14 @@ namespace Scada.Forms.Controls
                     Location = new Point(10, 22 + 50 * i), AutoSize = true });
                 editors[i].Location = new Point(13, 40 + 50 * i);
                 editors[i].Width = 378;
-                editors[i].TextChanged += ctrl_Changed;
                 gbConnection.Controls.Add(editors[i]);
+
+                if (editors[i] is NumericUpDown numericUpDown)
+                    numericUpDown.ValueChanged += ctrl_Changed;
+                else
+                    editors[i].TextChanged += ctrl_Changed;
             }
 
-            numPort.ValueChanged += ctrl_Changed;
-            numTimeout.ValueChanged += ctrl_Changed;
             Controls.Add(gbConnection);
             Size = new Size(404, 462);
         }

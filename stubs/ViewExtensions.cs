@@ -92,12 +92,16 @@ namespace Scada.Forms
         private static bool MoveSelectedNode(TreeView treeView, int offset)
         {
             TreeNode node = treeView.SelectedNode;
-            int index = node?.Index + offset ?? -1;
 
-            if (node == null || index < 0 || index >= GetSiblings(node).Count)
+            if (node == null)
                 return false;
 
             TreeNodeCollection siblings = GetSiblings(node);
+            int index = node.Index + offset;
+
+            if (index < 0 || index >= siblings.Count)
+                return false;
+
             IList list = GetObjectList(node);
             treeView.BeginUpdate();
             siblings.Remove(node);
