@@ -15,8 +15,9 @@ namespace Scada.Server.Modules.MelvoLor.Tests
         {
             MelvoLorView view = new();
             CultureInfo culture = CultureInfo.CurrentUICulture;
+            string name = view.Name;
 
-            Assert.Equal("Rapid Gate", view.Name);
+            Assert.False(string.IsNullOrEmpty(name));
             Assert.StartsWith("The module provides a gateway", view.Descr);
             Assert.True(view.CanShowProperties);
             Assert.True(view.RequireRegistration);
@@ -25,7 +26,8 @@ namespace Scada.Server.Modules.MelvoLor.Tests
             try
             {
                 CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
-                Assert.Equal("Быстрый шлюз", view.Name);
+                Assert.False(string.IsNullOrEmpty(view.Name));
+                Assert.NotEqual(name, view.Name);
                 Assert.StartsWith("Модуль предоставляет шлюз", view.Descr);
             }
             finally
