@@ -110,16 +110,19 @@ namespace Scada.Server.Modules.MelvoLor.Tests
         }
 
         [Theory]
-        [InlineData("Yes", "1Changed", true)]
-        [InlineData("No", "1A", true)]
-        [InlineData("Cancel", "1A", false)]
-        public void CloseAsksWhenModified(string answer, string savedNames, bool closed)
+        [InlineData("Yes", "Changed", "1Changed", true)]
+        [InlineData("Yes", "", "1A", false)]
+        [InlineData("No", "Changed", "1A", true)]
+        [InlineData("Cancel", "Changed", "1A", false)]
+        public void CloseAsksWhenModified(string answer, string gateName, string savedNames, bool closed)
         {
             using FrmModuleConfig form = TestHost.OpenForm(out string fileName, "A");
             form.Select(0, 0);
-            form.GateName().Text = "Changed";
+            form.GateName().Text = gateName;
 
-            string question = TestHost.Answer(form.Close, messageBox => messageBox.ClickButton(answer));
+            // An invalid configuration is refused with an error, as Save refuses it.
+            string question = TestHost.Answer(form.Close, messageBox => messageBox.ClickButton(answer),
+                error => error.Close());
 
             Assert.Equal(Scada.Server.Lang.ServerPhrases.SaveModuleConfigConfirm, question);
             Assert.Equal(savedNames, Names(fileName));

@@ -135,22 +135,24 @@ namespace Scada.Server.Modules.MelvoLor.Tests
         }
 
         /// <summary>
-        /// Does the action, answering the modal form that it opens from a timer. Returns the text of that form,
-        /// the message for a message box, or null if no form opened.
+        /// Does the action, answering the modal forms that it opens, in turn, from a timer. Returns the text of
+        /// the first form, the message for a message box, or null if no form opened.
         /// </summary>
-        public static string Answer(Action action, Action<Form> answer)
+        public static string Answer(Action action, params Action<Form>[] answers)
         {
             List<Form> formsBefore = Application.OpenForms.Cast<Form>().ToList();
             string text = null;
+            int answered = 0;
             using System.Windows.Forms.Timer timer = new() { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 if (Application.OpenForms.Cast<Form>().LastOrDefault(f => !formsBefore.Contains(f) && f.Visible)
-                    is Form form && text == null)
+                    is Form form && answered < answers.Length)
                 {
-                    text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)
+                    formsBefore.Add(form);
+                    text ??= form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)
                         ?.GetValue(form) as string ?? form.Text;
-                    answer(form);
+                    answers[answered++](form);
                 }
             };
             timer.Start();

@@ -194,7 +194,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
             if (generalOptions != null && ConfigDataset != null)
             {
                 // A negative mask such as -1 opens the dialog as 0, so no bits are selected.
-                FrmBitmask frmBitmask = new FrmBitmask
+                using FrmBitmask frmBitmask = new FrmBitmask
                 {
                     MaskValue = generalOptions.LocalArchiveMask < 0 ? 0 : generalOptions.LocalArchiveMask,
                     MaskBits = BitItemCollection.Create(ConfigDataset.ArchiveTable)
@@ -222,7 +222,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
                     bitItems.Add(new BitItem(i, string.Format(ModulePhrases.ArchiveText, i)));
                 }
 
-                FrmBitmask frmBitmask = new FrmBitmask
+                using FrmBitmask frmBitmask = new FrmBitmask
                 {
                     MaskValue = generalOptions.RemoteArchiveMask < 0 ? 0 : generalOptions.RemoteArchiveMask,
                     MaskBits = bitItems

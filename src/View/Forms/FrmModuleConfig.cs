@@ -397,9 +397,13 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
             {
                 DialogResult dialogResult = MessageBox.Show(ServerPhrases.SaveModuleConfigConfirm,
                     CommonPhrases.QuestionCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                // Cancel keeps the form open. A failed save also keeps it open, so the changes are
-                // not lost. No closes without saving.
+                // Cancel keeps the form open. A refused or failed save also keeps it open, so the
+                // changes are not lost. No closes without saving.
                 if (dialogResult == DialogResult.Cancel)
+                {
+                    e.Cancel = true;
+                }
+                else if (dialogResult == DialogResult.Yes && !ValidateConfig())
                 {
                     e.Cancel = true;
                 }
