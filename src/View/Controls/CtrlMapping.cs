@@ -177,8 +177,10 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
                 };
                 if (frmIdMapping.ShowDialog() == DialogResult.OK)
                 {
-                    lvMappingItems.InsertItem(CreateCustomParamItem(mappingItem));
-                    mappingItems.Add(mappingItem);
+                    ListViewItem item = CreateCustomParamItem(mappingItem);
+                    lvMappingItems.InsertItem(item);
+                    // The list takes the item at the row's position, so both stay in step.
+                    mappingItems.Insert(item.Index, mappingItem);
                     // Mapping edits ask the host for no tree update.
                     OnObjectChanged(TreeUpdateTypes.None);
                 }
