@@ -112,16 +112,16 @@ namespace Scada.Server.Modules.MelvoLor.Config
             // element. The names must match LoadFromXml exactly, or a saved value would reload as
             // its default.
             base.SaveToXml(xmlElem);
-            ScadaUtils.AppendElem(xmlElem, "LocalHistArchiveBit", LocalHistArchiveBit);
-            ScadaUtils.AppendElem(xmlElem, "LocalEventArchiveBit", LocalEventArchiveBit);
-            ScadaUtils.AppendElem(xmlElem, "RemoteHistArchiveBit", RemoteHistArchiveBit);
-            ScadaUtils.AppendElem(xmlElem, "RemoteEventArchiveBit", RemoteEventArchiveBit);
-            ScadaUtils.AppendElem(xmlElem, "AutoUpload", AutoUpload);
-            ScadaUtils.AppendElem(xmlElem, "AutoDownload", AutoDownload);
-            ScadaUtils.AppendElem(xmlElem, "DataAvailCnlNum", DataAvailCnlNum);
-            ScadaUtils.AppendElem(xmlElem, "MinDepth", MinDepth);
-            ScadaUtils.AppendElem(xmlElem, "MaxDepth", MaxDepth);
-            ScadaUtils.AppendElem(xmlElem, "ReadingStep", ReadingStep);
+            xmlElem.AppendElem("LocalHistArchiveBit", LocalHistArchiveBit);
+            xmlElem.AppendElem("LocalEventArchiveBit", LocalEventArchiveBit);
+            xmlElem.AppendElem("RemoteHistArchiveBit", RemoteHistArchiveBit);
+            xmlElem.AppendElem("RemoteEventArchiveBit", RemoteEventArchiveBit);
+            xmlElem.AppendElem("AutoUpload", AutoUpload);
+            xmlElem.AppendElem("AutoDownload", AutoDownload);
+            xmlElem.AppendElem("DataAvailCnlNum", DataAvailCnlNum);
+            xmlElem.AppendElem("MinDepth", MinDepth);
+            xmlElem.AppendElem("MaxDepth", MaxDepth);
+            xmlElem.AppendElem("ReadingStep", ReadingStep);
         }
     }
 }

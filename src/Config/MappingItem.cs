@@ -57,8 +57,8 @@ namespace Scada.Server.Modules.MelvoLor.Config
 
             // The lists are written as range strings, the same format that ParseRange reads back
             // in LoadFromXml.
-            xmlElem.SetAttribute("localIDs", ScadaUtils.ToRangeString(LocalIDs));
-            xmlElem.SetAttribute("remoteIDs", ScadaUtils.ToRangeString(RemoteIDs));
+            xmlElem.SetAttribute("localIDs", LocalIDs.ToRangeString());
+            xmlElem.SetAttribute("remoteIDs", RemoteIDs.ToRangeString());
         }
     }
 }

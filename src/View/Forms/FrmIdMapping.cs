@@ -80,8 +80,8 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
             if (RangeRemote == null)
                 RangeRemote = new List<int>();
 
-            txtRangeLocal.Text = ScadaUtils.ToRangeString(RangeLocal);
-            txtRangeRemote.Text = ScadaUtils.ToRangeString(RangeRemote);
+            txtRangeLocal.Text = RangeLocal.ToRangeString();
+            txtRangeRemote.Text = RangeRemote.ToRangeString();
             txtRangeLocal.Select();
         }
 
