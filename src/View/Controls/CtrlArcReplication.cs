@@ -242,15 +242,15 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
             {
                 // The bit list is built from the archive table on each click, so it follows the
                 // current dataset.
-                FrmBitSelect frmCnlSelect = new()
+                FrmBitSelect frmBitSelect = new()
                 {
                     SelectedBit = arcReplicationOptions.LocalHistArchiveBit,
                     Bits = BitItemCollection.Create(ConfigDataset.ArchiveTable)
                 };
 
                 // The chosen bit must lie within 0..30. The control would throw on anything else.
-                if (frmCnlSelect.ShowDialog() == DialogResult.OK)
-                    numLocalHistArchiveBit.Value = frmCnlSelect.SelectedBit;
+                if (frmBitSelect.ShowDialog() == DialogResult.OK)
+                    numLocalHistArchiveBit.Value = frmBitSelect.SelectedBit;
             }
         }
 
@@ -258,14 +258,14 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
         {
             if (arcReplicationOptions != null && ConfigDataset != null)
             {
-                FrmBitSelect frmCnlSelect = new()
+                FrmBitSelect frmBitSelect = new()
                 {
                     SelectedBit = arcReplicationOptions.LocalEventArchiveBit,
                     Bits = BitItemCollection.Create(ConfigDataset.ArchiveTable)
                 };
 
-                if (frmCnlSelect.ShowDialog() == DialogResult.OK)
-                    numLocalEventArchiveBit.Value = frmCnlSelect.SelectedBit;
+                if (frmBitSelect.ShowDialog() == DialogResult.OK)
+                    numLocalEventArchiveBit.Value = frmBitSelect.SelectedBit;
             }
         }
     }

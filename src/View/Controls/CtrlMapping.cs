@@ -72,7 +72,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
             {
                 foreach (MappingItem mappingItem in options)
                 {
-                    lvMappingItems.Items.Add(CreateCustomParamItem(mappingItem));
+                    lvMappingItems.Items.Add(CreateListViewItem(mappingItem));
                 }
                 // Selecting the first row lets Edit and Delete act at once. An empty list leaves
                 // nothing selected.
@@ -104,8 +104,8 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
         {
             // The names equal the field names, so renaming a field changes the key the saved view
             // options are kept under.
-            colLocalIDs.Name = $"{nameof(colLocalIDs)}";
-            colRemoteIDs.Name = $"{nameof(colRemoteIDs)}";
+            colLocalIDs.Name = nameof(colLocalIDs);
+            colRemoteIDs.Name = nameof(colRemoteIDs);
         }
 
         /// <summary>
@@ -133,9 +133,9 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
         }
 
         /// <summary>
-        /// Creates a list view item that represents the specified custom IdMapping options.
+        /// Creates a list view item that represents the specified mapping item.
         /// </summary>
-        private static ListViewItem CreateCustomParamItem(MappingItem mappingItem)
+        private static ListViewItem CreateListViewItem(MappingItem mappingItem)
         {
             return new ListViewItem(new string[] { mappingItem.LocalIDs.ToRangeString(),
                 mappingItem.RemoteIDs.ToRangeString() });
@@ -177,7 +177,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Controls
                 };
                 if (frmIdMapping.ShowDialog() == DialogResult.OK)
                 {
-                    ListViewItem item = CreateCustomParamItem(mappingItem);
+                    ListViewItem item = CreateListViewItem(mappingItem);
                     lvMappingItems.InsertItem(item);
                     // The list takes the item at the row's position, so both stay in step.
                     mappingItems.Insert(item.Index, mappingItem);

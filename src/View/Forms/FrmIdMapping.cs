@@ -68,7 +68,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
             }
         }
 
-        private void FrmRangeEdit_Load(object sender, EventArgs e)
+        private void FrmIdMapping_Load(object sender, EventArgs e)
         {
             FormTranslator.Translate(this, GetType().FullName);
 
@@ -238,7 +238,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "ID Mapping";
-            Load += new EventHandler(FrmRangeEdit_Load);
+            Load += new EventHandler(FrmIdMapping_Load);
             tableLayoutPanel.ResumeLayout(false);
             pnlRemote.ResumeLayout(false);
             pnlRemote.PerformLayout();
