@@ -59,7 +59,7 @@ namespace Scada.Server.Modules.MelvoLor.View
         public override void LoadDictionaries()
         {
             // A dictionary load error is shown, but ModulePhrases.Init still runs afterwards.
-            if (!Locale.LoadDictionaries(AppDirs.LangDir, "MelvoLor", out string errMsg))
+            if (!Locale.LoadDictionaries(AppDirs.LangDir, ModuleUtils.ModuleCode, out string errMsg))
                 ScadaUiUtils.ShowError(errMsg);
 
             // This must run after the dictionaries load, or the phrases take the wrong values.

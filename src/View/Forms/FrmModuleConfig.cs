@@ -27,7 +27,6 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
         /// The tree node image keys.
         /// Ключи образов узлов дерева.
         /// </summary>
-#nullable disable
         private static class ImageKey
         {
             /// <summary>
@@ -143,7 +142,7 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
 
             // The configuration file always lives in the application config directory under a
             // fixed name.
-            configFileName = Path.Combine(appDirs.ConfigDir, "MelvoLor.xml");
+            configFileName = Path.Combine(appDirs.ConfigDir, ModuleConfig.DefaultFileName);
             config = new ModuleConfig();
             configCopy = null;
             modified = false;
@@ -307,12 +306,12 @@ namespace Scada.Server.Modules.MelvoLor.View.Forms
             // under their own gate.
             btnMoveUp.Enabled =
                 TreeViewExtensions.MoveUpSelectedNodeIsEnabled(tvGates, TreeNodeBehavior.Move) &&
-                tvGates.SelectedNode.Parent == null;
+                selectedNode.Parent == null;
             btnMoveDown.Enabled =
                 TreeViewExtensions.MoveDownSelectedNodeIsEnabled(tvGates, TreeNodeBehavior.Move) &&
-                tvGates.SelectedNode.Parent == null;
+                selectedNode.Parent == null;
             btnDelete.Enabled = btnCut.Enabled = btnCopy.Enabled = selectedNode != null &&
-                tvGates.SelectedNode.Parent == null;
+                selectedNode.Parent == null;
         }
 
         /// <summary>
